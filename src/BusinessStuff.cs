@@ -285,6 +285,7 @@ public class BusinessStuff : Script
         //---------------------------------------------------------------
         MovingAA = modMenuPool.AddSubMenu(mainMenu, "Moving Convoy (Missions)");
         Smuggling = modMenuPool.AddSubMenu(mainMenu, "Smuggling Cargo (Missions)");
+        AirAssault = modMenuPool.AddSubMenu(mainMenu, "Air Assault (Missions)");
         //---------------------------------------------------------------
         SetupProduct();
         Setupbuisness();
@@ -293,6 +294,7 @@ public class BusinessStuff : Script
         SetupSourcingCivilian();
         SetupElimination();
         SmugglingCargo();
+        AirAssaultFun();
     }
 
     /// <summary>
@@ -1461,7 +1463,7 @@ public class BusinessStuff : Script
             }
             if (purchaselvl == 8)
             {
-                stocksvalue += 1475000;
+                stocksvalue += 1250000;
                 Config.SetValue("Setup", "StocksValue", stocksvalue);
                 Config.Save();
 
@@ -1472,7 +1474,7 @@ public class BusinessStuff : Script
             }
             if (purchaselvl == 9)
             {
-                stocksvalue += 1850000;
+                stocksvalue += 1475000;
                 Config.SetValue("Setup", "StocksValue", stocksvalue);
                 Config.Save();
 
@@ -1483,7 +1485,7 @@ public class BusinessStuff : Script
             }
             if (purchaselvl == 10)
             {
-                stocksvalue += 2000000;
+                stocksvalue += 1850000;
                 Config.SetValue("Setup", "StocksValue", stocksvalue);
                 Config.Save();
 
@@ -1493,6 +1495,17 @@ public class BusinessStuff : Script
                 UI.Notify("Stock Value: $" + stocksvalue);
             }
             if (purchaselvl == 11)
+            {
+                stocksvalue += 2000000;
+                Config.SetValue("Setup", "StocksValue", stocksvalue);
+                Config.Save();
+
+                UI.Notify("Ron: Stocks just Increased");
+                UI.Notify("Max Stocks: " + maxstocks);
+                UI.Notify("Annual Gain: $" + increaseGain);
+                UI.Notify("Stock Value: $" + stocksvalue);
+            }
+            if (purchaselvl == 12)
             {
                 stocksvalue += 2450000;
                 Config.SetValue("Setup", "StocksValue", stocksvalue);
