@@ -1335,7 +1335,7 @@ namespace Smuggler_s_Run_Business
                     }else if (!(purchaselvl < 1)) { 
 
                         // On foot, E enters the hangar. In a vehicle, E at the door opens the
-                        // storage menu instead.
+                        // storage menu instead, through the 40-unit block below.
                         if (Game.Player.Character.CurrentVehicle == null)
                         {
 
@@ -1366,7 +1366,7 @@ namespace Smuggler_s_Run_Business
                         {
                             if (Game.Player.Character.CurrentVehicle != null)
                             {
-                                mainMenu.Visible = !mainMenu.Visible;
+                                // Toggled once, by the 40-unit block below.
 
                             }
                             else
