@@ -600,6 +600,8 @@ namespace Smuggler_s_Run_Business
         /// </summary>
         public void LoadInterior()
         {
+            // Hanger calls this on its own instance, so the saved design is read again here.
+            LoadIniFile(@"scripts//Smuggler's Run Business//HangerDesign.ini");
             Function.Call(EnableInteriorProp, interior, HangarLighting); //Initial for Lighting
             Function.Call(EnableInteriorProp, interior, HangarFloor); // Initial for Floor
             Function.Call(EnableInteriorProp, interior, HangarFloorDecal); // Floor Decal
