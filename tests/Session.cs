@@ -20,7 +20,7 @@ namespace SmugglersRunBusiness.Tests
         private readonly string folder = Path.Combine(Path.GetTempPath(), "srb-" + Guid.NewGuid().ToString("N"));
         public readonly Host Host = new Host(TextWriter.Null);
 
-        /// <param name="ini">Lines set in Main.ini before start-up, as "Section/Key=value".</param>
+        /// <param name="ini">Values set before start-up, as "Section/Key=value" for Main.ini, or "File:Section/Key=value".</param>
         public Session(params string[] ini)
         {
             var shipped = AppDomain.CurrentDomain.BaseDirectory;
@@ -29,8 +29,8 @@ namespace SmugglersRunBusiness.Tests
             Directory.SetCurrentDirectory(folder);
             foreach (var line in ini)
             {
-                var parts = line.Split('/', '=');
-                Write("Main.ini", parts[0], parts[1], parts[2]);
+                var parts = (line.Contains(":") ? line : "Main.ini:" + line).Split(':', '/', '=');
+                Write(parts[0], parts[1], parts[2], parts[3]);
             }
             Host.Start(new[] { typeof(BusinessStuff).Assembly });
         }
