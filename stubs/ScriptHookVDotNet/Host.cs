@@ -25,7 +25,7 @@ namespace ScriptHookVDotNet
         /// <summary>Every line printed so far.</summary>
         public readonly List<string> Lines = new List<string>();
 
-        public int Frame { get; private set; }
+        private int frame;
 
         public Host(TextWriter console)
         {
@@ -36,7 +36,7 @@ namespace ScriptHookVDotNet
 
         public static int CurrentFrame
         {
-            get { return current.Frame; }
+            get { return current.frame; }
         }
 
         public static bool WasPressed(Keys key)
@@ -159,9 +159,9 @@ namespace ScriptHookVDotNet
         }
 
         /// <summary>The key presses of this frame go to every script's KeyDown, then every Tick runs.</summary>
-        public void RunFrame()
+        private void RunFrame()
         {
-            Frame++;
+            frame++;
             foreach (var key in keys)
             {
                 foreach (var script in scripts.ToList()) Safely(script, () => script.RaiseKeyDown(key));

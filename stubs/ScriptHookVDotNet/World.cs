@@ -275,7 +275,6 @@ namespace GTA
     {
         internal readonly int Id;
         internal readonly Dictionary<VehicleSeat, Ped> Seats = new Dictionary<VehicleSeat, Ped>();
-        internal readonly Dictionary<VehicleMod, int> Mods = new Dictionary<VehicleMod, int>();
         internal bool Exists = true;
         internal bool Destroyed;
 
@@ -317,7 +316,6 @@ namespace GTA
 
         public void SetMod(VehicleMod modType, int modIndex, bool variations)
         {
-            Mods[modType] = modIndex;
         }
 
         public Ped CreatePedOnSeat(VehicleSeat seat, Model model)
