@@ -222,7 +222,9 @@ namespace ScriptHookVDotNet
 
         private static Vehicle Vehicle(string id)
         {
-            return World.Vehicles.First(v => v.Id == int.Parse(id) && v.Exists);
+            var vehicle = World.Vehicles.FirstOrDefault(v => v.Id == int.Parse(id) && v.Exists);
+            if (vehicle == null) throw new ArgumentException("there is no vehicle " + id);
+            return vehicle;
         }
 
         private static Vector3 Vector(string[] words, int start)
