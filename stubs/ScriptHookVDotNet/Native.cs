@@ -43,27 +43,27 @@ namespace GTA.Native
 
         public static void Call(Hash hash, params InputArgument[] arguments)
         {
-            switch ((ulong)hash)
+            switch (hash)
             {
-                case 0x8509B634FBE7DA11:
+                case Hash._SET_TEXT_COMPONENT_FORMAT:
                     text = null;
                     break;
-                case 0x6C188BE134E074AA:
+                case Hash._ADD_TEXT_COMPONENT_STRING:
                     text = arguments[0].ToString();
                     break;
-                case 0x238FFE5C7B0498A6:
+                case Hash._DISPLAY_HELP_TEXT_FROM_STRING_LABEL:
                     Host.ShowHelp(text);
                     break;
-                case 0x55E86AF2712B36A1:
+                case (Hash)0x55E86AF2712B36A1:
                     Interior(arguments, "enable " + arguments[1]);
                     break;
-                case 0x420BD37289EEE162:
+                case (Hash)0x420BD37289EEE162:
                     Interior(arguments, "disable " + arguments[1]);
                     break;
-                case 0x31D23FC8CCD18DC3:
+                case (Hash)0x31D23FC8CCD18DC3:
                     Interior(arguments, "tint " + arguments[1] + " " + arguments[2]);
                     break;
-                case 0x41F37C3427C75AE0:
+                case Hash.REFRESH_INTERIOR:
                     Interior(arguments, "refresh");
                     break;
             }
