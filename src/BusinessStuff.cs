@@ -2101,9 +2101,9 @@ public class BusinessStuff : Script
             {
                 if (purchaselvl == 9)
                 {
-                    if (Game.Player.Money > 23000000)
+                    if (Game.Player.Money > 22950000)
                     {
-                        Game.Player.Money = Game.Player.Money - 23000000;
+                        Game.Player.Money = Game.Player.Money - 22950000;
                         bought = true;
                         purchaselvl = 10;
                         maxstocks = 200;
@@ -2386,7 +2386,7 @@ public class BusinessStuff : Script
                         Game.Player.Money = Game.Player.Money - 64950000;
                         bought = true;
                         purchaselvl = 20;
-                        maxstocks = 380;
+                        maxstocks = 400;
                         increaseGain = 4900000;
                         Config.SetValue("Setup", "BuisnessLevel", purchaselvl);
                         Config.Save();
@@ -2416,7 +2416,7 @@ public class BusinessStuff : Script
                         // Level 21 is the last entry in the load table and the payout list, so it
                         // is the highest level the data supports.
                         purchaselvl = 21;
-                        maxstocks = 400;
+                        maxstocks = 420;
                         increaseGain = 5400000;
                         Config.SetValue("Setup", "BuisnessLevel", purchaselvl);
                         Config.Save();
