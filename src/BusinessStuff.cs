@@ -90,6 +90,8 @@ public class BusinessStuff : Script
             // Each GetValue passes the current field as its default. A missing key keeps the value
             // already in memory, including the value from a previous load on this same object.
             purchaselvl = Config.GetValue("Setup", "BuisnessLevel", purchaselvl);
+            // A saved level of 1 or more means the business is owned.
+            bought = purchaselvl > 0;
             stockscount = Config.GetValue("Setup", "stockslevel", stockscount);
             stocksvalue = Config.GetValue("Setup", "StocksValue", stocksvalue);
             waittime = Config.GetValue("Setup", "WaitTime", waittime);
@@ -2439,8 +2441,7 @@ public class BusinessStuff : Script
         //Puchase/Sell////////////
         menu2.OnItemSelect += (sender, item, index) =>
         {
-            // Buy works only from level 0. Any other level answers "already own" for every item in
-            // this menu, including Sell, before the Sell branch runs.
+            // Buy works only from level 0. Any other level answers "already own" to Buy.
             if (purchaselvl == 0)
             {
                 if (item == Buy)
@@ -2451,9 +2452,7 @@ public class BusinessStuff : Script
                         Game.Player.Money = Game.Player.Money - 1000000;
                         bought = true;
                         purchaselvl = 1;
-                        // The capacity set here applies for this session only. The next
-                        // LoadIniFile replaces it with the level-1 table value.
-                        maxstocks = 10;
+                        maxstocks = 20;
                         increaseGain = 100000;
                         Config.SetValue("Setup", "BuisnessLevel", purchaselvl);
                         Config.Save();
@@ -2463,14 +2462,12 @@ public class BusinessStuff : Script
                     }
                 }
             }
-            else
+            else if (item == Buy)
             {
                 UI.Notify("Ron: Get out of here!, you already own this business");
             }
             if (item == Sell)
             {
-                // bought is set only by purchase handlers in this session and is never read from
-                // the file. After a restart it is false even with a saved level.
                 if (bought == false)
                 {
                     UI.Notify("Ron: Get out of here!, you dont own any of these buisnesses ");
@@ -2481,9 +2478,9 @@ public class BusinessStuff : Script
                     purchaselvl = 0;
                     stocksvalue = 0;
                     stockscount = 0;
-                    // Only the level is written. Stock count and value are cleared in memory, but
-                    // their saved keys remain until another save writes them.
                     Config.SetValue("Setup", "BuisnessLevel", purchaselvl);
+                    Config.SetValue("Setup", "stockslevel", stockscount);
+                    Config.SetValue("Setup", "StocksValue", stocksvalue);
                     Config.Save();
                     UI.Notify("Ron: I just heard, you wanted to sell the buisness, i'm verry sorry, if i have upset you in any way");
                 }

@@ -56,7 +56,7 @@ namespace SmugglersRunBusiness.Tests
                 s.Choose("Purchase Options", "Buy/Sell Smuggler's Run Business", "Buy");
                 Assert.Equal("0", s.Read("Main.ini", "Setup", "BuisnessLevel"));
                 s.Play("money 2000000");
-                Assert.Contains("notify: Max Stocks: 10", s.Choose("Buy"));
+                Assert.Contains("notify: Max Stocks: 20", s.Choose("Buy"));
                 Assert.Equal("1", s.Read("Main.ini", "Setup", "BuisnessLevel"));
                 Assert.Equal(1000000, GTA.Game.Player.Money);
                 Assert.Contains("notify: Ron: Get out of here!, you already own this business", s.Choose("Buy"));
@@ -66,13 +66,21 @@ namespace SmugglersRunBusiness.Tests
         }
 
         [Fact]
-        public void SellingWhatThisSessionDidNotBuyIsRefused()
+        public void SellNeedsASavedBusinessAndClearsItsSavedStock()
         {
             using (var s = new Session())
             {
                 s.Play(Office, "key E");
                 s.Choose("Purchase Options", "Buy/Sell Smuggler's Run Business");
                 Assert.Contains("notify: Ron: Get out of here!, you dont own any of these buisnesses ", s.Choose("Sell"));
+            }
+            using (var s = new Session("Setup/BuisnessLevel=3", "Setup/stockslevel=4", "Setup/StocksValue=700000"))
+            {
+                s.Play(Office, "key E");
+                s.Choose("Purchase Options", "Buy/Sell Smuggler's Run Business", "Sell");
+                Assert.Equal("0", s.Read("Main.ini", "Setup", "BuisnessLevel"));
+                Assert.Equal("0", s.Read("Main.ini", "Setup", "stockslevel"));
+                Assert.Equal(0, Stocks(s));
             }
         }
 
