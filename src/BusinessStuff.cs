@@ -374,6 +374,22 @@ public class BusinessStuff : Script
                 {
                     Sam1blip.Remove();
                 }
+                if (Sam2 != null)
+                {
+                    Sam2.Delete();
+                }
+                if (Sam3 != null)
+                {
+                    Sam3.Delete();
+                }
+                if (Sam2blip != null)
+                {
+                    Sam2blip.Remove();
+                }
+                if (Sam3blip != null)
+                {
+                    Sam3blip.Remove();
+                }
 
                 unchecked
                 {
@@ -1017,6 +1033,10 @@ public class BusinessStuff : Script
                     if (Sam3blip != null)
                     {
                         Sam3blip.Remove();
+                    }
+                    if (DropPoint != null)
+                    {
+                        DropPoint.Remove();
                     }
                     Script.Wait(500);
                     Game.FadeScreenIn(500);

@@ -228,14 +228,17 @@ namespace SmugglersRunBusiness.Tests
             using (var s = new Session())
             {
                 s.Play(Office, "key E");
-                var shown = s.Choose("Smuggling Cargo (Missions)", "Smuggling Cargo", "Mission 1 (Cuban 800)");
-                Assert.Equal(3, shown.Count(l => l.StartsWith("vehicle ")));
-                Assert.Contains("vehicle 3 created: Cuban800 at (-979.49, -3340.52, 14)", shown);
+                s.Choose("Smuggling Cargo (Missions)", "Smuggling Cargo", "Mission 1 (Cuban 800)");
+                var shown = s.Choose("Mission 1 (Cuban 800)");
+                Assert.Equal(new[] { 1, 2, 3 }, shown.Where(l => l.StartsWith("vehicle ") && l.Contains(" deleted: ")).Select(Id).OrderBy(i => i));
+                Assert.Equal(3, shown.Count(l => l.StartsWith("vehicle ") && l.Contains(" created: ")));
+                Assert.Contains("vehicle 6 created: Cuban800 at (-979.49, -3340.52, 14)", shown);
                 s.Play("at -979 -3340 14");
                 Assert.DoesNotContain("invincible True", string.Join("\n", s.Play("world")));
-                shown = s.Play("destroy 3");
+                shown = s.Play("destroy 6");
                 Assert.Contains("notify: Ron: Boss we needed that vehicle", shown);
-                Assert.Contains("vehicle 1 deleted: " + unchecked((int)0x8FD54EBB), shown);
+                Assert.Contains("vehicle 4 deleted: " + unchecked((int)0x8FD54EBB), shown);
+                Assert.Contains("blip 4 removed: Drop Point", shown);
                 Assert.Equal(0, Stocks(s));
             }
         }
