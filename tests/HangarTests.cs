@@ -99,6 +99,8 @@ namespace SmugglersRunBusiness.Tests
                 var world = s.Play("world");
                 Assert.Contains("vehicle 1: HYDRA at (-979.49, -3340.52, 14), alive True, invincible False, driveable True, colours 1 2", world);
                 Assert.Contains("player at (-979.49, -3340.52, 14), money 0, wanted 0, in vehicle 1", world);
+                s.Play(Door, "key E");
+                Assert.Contains("vehicle 2 created: HYDRA at (-1279.21, -3031.65, -48)", s.Choose("Garage Options", "Medium Slots", "Slot2"));
             }
         }
 

@@ -543,8 +543,9 @@ namespace Smuggler_s_Run_Business
                 if((Game.Player.Character.CurrentVehicle.DisplayName != "RHINO") && (Game.Player.Character.CurrentVehicle.DisplayName != "KHANJALI") && (Game.Player.Character.CurrentVehicle.DisplayName != "CHERNOBOG"))
                 {
                     // A vehicle previously taken out is deleted before saving, so it is not left
-                    // in the world beside the newly stored one.
-                    if (SaveVehicle != null)
+                    // in the world beside the newly stored one. If it is the one being stored,
+                    // Save deletes it after writing it.
+                    if (SaveVehicle != null && SaveVehicle != Game.Player.Character.CurrentVehicle)
                     {
                         SaveVehicle.Delete();
 
@@ -649,12 +650,12 @@ namespace Smuggler_s_Run_Business
                                 SaveLocalcar("Hanger1", Vehicle1, "Slot1");
 
                             }
+                            else
+                            {
+                                UI.Notify("Ron: you cannot store this vehicle in this slot or you cannot store this vehicle in this hanger");
+                            }
                         }
                      
-                    }
-                    else
-                    {
-                        UI.Notify("Ron: you cannot store this vehicle in this slot or you cannot store this vehicle in this hanger");
                     }
 
             };
