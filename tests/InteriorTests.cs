@@ -35,6 +35,7 @@ namespace SmugglersRunBusiness.Tests
                 var shown = s.Play("at -1146.24 -3409.77 13", "key E");
                 Assert.Contains("interior 260353: enable set_office_modern", shown);
                 Assert.Contains("interior 260353: tint set_crane_tint 5", shown);
+                Assert.Contains("interior 260353: enable set_lighting_tint_props", shown);
                 s.Play(Marker, "key E");
                 s.Choose("Design", "Floor", "Floor B");
                 shown = s.Play("at -1266.63 -2961.43 -49.5", "key E", "key E");

@@ -616,6 +616,7 @@ namespace Smuggler_s_Run_Business
             Function.Call(EnableInteriorProp, interior, "set_bedroom_tint");
             Function.Call(EnableInteriorProp, interior, "set_crane_tint");
             Function.Call(EnableInteriorProp, interior, "set_modarea");
+            Function.Call(EnableInteriorProp, interior, "set_lighting_tint_props");
             // The decal tint uses the saved decal set name, so it matches whatever decal the ini
             // holds.
             Function.Call(SetInteriorPropColor, interior, HangarFloorDecal, HangarFloorDecalColor);
