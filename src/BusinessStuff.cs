@@ -812,7 +812,6 @@ public class BusinessStuff : Script
                 {
                     PlaneBlip.Remove();
                 }
-                Int32 index2 = list.Index;
                 // The list item's current index picks the hash, so the shown entry is the one
                 // spawned.
                 VehicleHash hash = listofvehicles2[list.Index];
@@ -877,7 +876,6 @@ public class BusinessStuff : Script
                 {
                     PlaneBlip.Remove();
                 }
-                Int32 index2 = list2.Index;
                 VehicleHash hash = listofvehicles2[list2.Index];
 
                 Vector3 position = new Vector3(-2049.89f, 2882.5f, 33);
@@ -1373,15 +1371,13 @@ public class BusinessStuff : Script
         // the key.
         if (d < 2f)
         {
-            String Ron = String.Format("Press E to Open the Business Menu");
-            DisplayHelpTextThisFrame(Ron);
+            DisplayHelpTextThisFrame("Press E to Open the Business Menu");
         }
 
         float c = World.GetDistance(Game.Player.Character.Position, Marker2);
         if (c < 2f)
         {
-            String Ron = String.Format("Press E to Source a plane or heli");
-            DisplayHelpTextThisFrame(Ron);
+            DisplayHelpTextThisFrame("Press E to Source a plane or heli");
         }
         if (Plane != null)
         {

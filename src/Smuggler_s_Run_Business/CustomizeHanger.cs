@@ -117,7 +117,6 @@ namespace Smuggler_s_Run_Business
             }
 
             UIMenu ColorChange = modMenuPool.AddSubMenu(ColorMenu, "Floor Decal Color");
-            var FloorDecalItem = new UIMenuItem("Color");
             // Every colour list starts at position 0, not at the saved value, so opening the menu
             // shows 0 even when the ini holds another tint.
             var FloorDecal = new UIMenuListItem("Color", list, 0);
@@ -126,35 +125,30 @@ namespace Smuggler_s_Run_Business
             ColorChange.AddItem(colFloorDecal);
 
             UIMenu ColorChange2 = modMenuPool.AddSubMenu(ColorMenu, "Shell Color");
-            var ShellItem = new UIMenuItem("Color");
             var ShellDecal = new UIMenuListItem("Color", list, 0);
             ColorChange2.AddItem(ShellDecal);
             var colShellTint = new UIMenuItem("Change Color");
             ColorChange2.AddItem(colShellTint);
 
             UIMenu ColorChange3 = modMenuPool.AddSubMenu(ColorMenu, "Bedroom Color");
-            var BedroomItem = new UIMenuItem("Color");
             var BedroomDecal = new UIMenuListItem("Color", list, 0);
             ColorChange3.AddItem(BedroomDecal);
             var colBedroomTint = new UIMenuItem("Change Color");
             ColorChange3.AddItem(colBedroomTint);
 
             UIMenu ColorChange4 = modMenuPool.AddSubMenu(ColorMenu, "Crane Color");
-            var CraneItem = new UIMenuItem("Color");
             var CraneDecal = new UIMenuListItem("Color", list, 0);
             ColorChange4.AddItem(CraneDecal);
             var colCraneTint = new UIMenuItem("Change Color");
             ColorChange4.AddItem(colCraneTint);
 
             UIMenu ColorChange5 = modMenuPool.AddSubMenu(ColorMenu, "Workshop Color");
-            var WorkShopItem = new UIMenuItem("Color");
             var WorkShopDecal = new UIMenuListItem("Color", list, 0);
             ColorChange5.AddItem(WorkShopDecal);
             var colWorkshopTint = new UIMenuItem("Change Color");
             ColorChange5.AddItem(colWorkshopTint);
 
             UIMenu ColorChange6 = modMenuPool.AddSubMenu(ColorMenu, "Light Tint Color");
-            var LightTintItem = new UIMenuItem("Color");
             var LightTintDecal = new UIMenuListItem("Color", list, 0);
             ColorChange6.AddItem(LightTintDecal);
             var colLightTintTint = new UIMenuItem("Change Color");
@@ -168,7 +162,6 @@ namespace Smuggler_s_Run_Business
                 {
                     // Only the "Change Color" entry applies a tint. Scrolling the list alone
                     // changes nothing until that entry is selected.
-                    int colorindex = LightTintDecal.Index;
                     HangarLightingTintPropsColor = LightTintDecal.Index;
                     // The tint is applied by prop set name; the name must match the set that was
                     // enabled for the tint to show.
@@ -185,7 +178,6 @@ namespace Smuggler_s_Run_Business
             {
                 if (item == colWorkshopTint)
                 {
-                    int colorindex = WorkShopDecal.Index;
                     HangarWorkshopColor = WorkShopDecal.Index;
                     Function.Call(SetInteriorPropColor, interior, "set_modarea", HangarWorkshopColor);
                     Function.Call(Hash.REFRESH_INTERIOR, interior);
@@ -198,7 +190,6 @@ namespace Smuggler_s_Run_Business
             {
                 if(item == colCraneTint)
                  {
-                    int colorindex = CraneDecal.Index;
                     HangarCraneColor = CraneDecal.Index;
                     Function.Call(SetInteriorPropColor, interior, "set_crane_tint", HangarCraneColor);
                     Function.Call(Hash.REFRESH_INTERIOR, interior);
@@ -211,7 +202,6 @@ namespace Smuggler_s_Run_Business
             {
                 if (item == colBedroomTint)
                  {
-                    int colorindex = BedroomDecal.Index;
                     HangarBedroomColor = BedroomDecal.Index;
                     Function.Call(SetInteriorPropColor, interior, "set_bedroom_tint", HangarBedroomColor);
                     Function.Call(Hash.REFRESH_INTERIOR, interior);
@@ -224,7 +214,6 @@ namespace Smuggler_s_Run_Business
             {
                 if (item == colShellTint)
                  {
-                    int colorindex = ShellDecal.Index;
                     // The shell tint is also applied to whichever floor set is currently stored in
                     // HangarFloor, so a floor swap made later does not carry this tint until the
                     // shell colour is chosen again.
@@ -243,7 +232,6 @@ namespace Smuggler_s_Run_Business
              {
                  if (item == colFloorDecal)
                  {
-                     int colorindex = FloorDecal.Index;
                      HangarFloorDecalColor = FloorDecal.Index;
                      // The decal tint targets the currently stored decal set, so choosing a
                      // different decal afterwards needs the decal colour applied again.

@@ -550,18 +550,16 @@ namespace Smuggler_s_Run_Business
                         SaveVehicle.Delete();
 
                     }
-                    string G1 = G;
                     GarageNum = G;
-                    string V1 = Game.Player.Character.CurrentVehicle.DisplayName;
                     // SC must point at the target slot file before Save writes the player's
                     // vehicle into it.
-                    SC.LoadIniFile(path + G1 + "//" + Slot + ".ini");
+                    SC.LoadIniFile(path + G + "//" + Slot + ".ini");
                     SC.Save();
                     // After saving, the interior is rebuilt from the files, so the new vehicle
                     // appears in its bay and the player stands at the exit spot.
                     DestoryCars();
                     Game.Player.Character.Position = Exit;
-                    CreateCars(G1);
+                    CreateCars(G);
 
                 }else
                 {
@@ -1278,8 +1276,7 @@ namespace Smuggler_s_Run_Business
 
 
                 // Works on the vehicle the player is sitting in, not on the parameter.
-                Vehicle CFW = Game.Player.Character.CurrentVehicle;
-                Vehicle C1 = CFW;
+                Vehicle C1 = Game.Player.Character.CurrentVehicle;
                 // The vehicle is moved out of the hangar interior to a fixed outdoor point, and
                 // the player is put back in the driver seat.
                 C1.Position = new Vector3(-979.49f, -3340.52f, 14.0f);
