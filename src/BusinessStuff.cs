@@ -28,10 +28,10 @@ public class BusinessStuff : Script
     private MenuPool modMenuPool;
     private MenuPool modMenuPool2;
     private UIMenu mainMenu2;
-    private UIMenu GarageMenu;
-    private UIMenu GarageMenu2;
+    private UIMenu SourceMilitary;
+    private UIMenu SourceCivilian;
     private UIMenu mainMenu;
-    private UIMenu methgarage;
+    private UIMenu PurchaseOptions;
     private UIMenu ProductStock;
     private UIMenu Extra;
     private UIMenu AirAssault;
@@ -275,11 +275,11 @@ public class BusinessStuff : Script
         mainMenu2 = new UIMenu("Source A Vehicle", "Select an Option"); //Main Title
         modMenuPool2.Add(mainMenu2);
         //---------------------------------------------------------------
-        GarageMenu = modMenuPool2.AddSubMenu(mainMenu2, "Source Military");
+        SourceMilitary = modMenuPool2.AddSubMenu(mainMenu2, "Source Military");
         //---------------------------------------------------------------
-        GarageMenu2 = modMenuPool2.AddSubMenu(mainMenu2, "Source Civilian");
+        SourceCivilian = modMenuPool2.AddSubMenu(mainMenu2, "Source Civilian");
         //---------------------------------------------------------------
-        methgarage = modMenuPool.AddSubMenu(mainMenu, "Purchase Options");
+        PurchaseOptions = modMenuPool.AddSubMenu(mainMenu, "Purchase Options");
         //---------------------------------------------------------------
         ProductStock = modMenuPool.AddSubMenu(mainMenu, "Product Options");
         //---------------------------------------------------------------
@@ -780,7 +780,7 @@ public class BusinessStuff : Script
 
     public void SetupSourcingCivilian()
     {
-        UIMenu menu = modMenuPool.AddSubMenu(GarageMenu2, "Aircraft");
+        UIMenu menu = modMenuPool.AddSubMenu(SourceCivilian, "Aircraft");
 
         // The list holds dynamic values because UIMenuListItem takes a List<dynamic>. Each entry
         // converts back to VehicleHash on selection.
@@ -836,7 +836,7 @@ public class BusinessStuff : Script
 
     public void SetupSourcingMilitary()
     {
-        UIMenu menu = modMenuPool.AddSubMenu(GarageMenu, "Aircraft");
+        UIMenu menu = modMenuPool.AddSubMenu(SourceMilitary, "Aircraft");
 
         List<dynamic> listofvehicles2 = new List<dynamic>();
         listofvehicles2.Add(unchecked((VehicleHash)0xFE0A508C));
@@ -1799,7 +1799,7 @@ public class BusinessStuff : Script
     /// </summary>
     private void Setupbuisness()
     {
-        UIMenu menu = modMenuPool.AddSubMenu(methgarage, "Expand Business "); //Items
+        UIMenu menu = modMenuPool.AddSubMenu(PurchaseOptions, "Expand Business "); //Items
 
         UIMenuItem Upgrade1 = new UIMenuItem("Upgrade 1 : $350,000");
         menu.AddItem(Upgrade1);
@@ -1861,7 +1861,7 @@ public class BusinessStuff : Script
         UIMenuItem Upgrade20 = new UIMenuItem("Upgrade 20 : $73,000,000");
         menu.AddItem(Upgrade20);
 
-        UIMenu menu2 = modMenuPool.AddSubMenu(methgarage, "Buy/Sell Smuggler's Run Business"); //Items
+        UIMenu menu2 = modMenuPool.AddSubMenu(PurchaseOptions, "Buy/Sell Smuggler's Run Business"); //Items
 
         UIMenuItem Buy = new UIMenuItem("Buy");
         menu2.AddItem(Buy);

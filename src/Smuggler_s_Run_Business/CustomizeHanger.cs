@@ -26,7 +26,7 @@ namespace Smuggler_s_Run_Business
 
         private ScriptSettings Config;
         private MenuPool modMenuPool;
-        private UIMenu FloorMenu;
+        private UIMenu DesignMenu;
         private UIMenu mainMenu;
         public UIMenu ColorMenu;
 
@@ -97,7 +97,7 @@ namespace Smuggler_s_Run_Business
             modMenuPool = new MenuPool();
             mainMenu = new UIMenu("Customize Interior", "Select an Option");
             modMenuPool.Add(mainMenu);
-            FloorMenu = modMenuPool.AddSubMenu(mainMenu, "Design");
+            DesignMenu = modMenuPool.AddSubMenu(mainMenu, "Design");
             ColorMenu = modMenuPool.AddSubMenu(mainMenu, "Colors");
           
             // Style menus are added to the Design submenu first, then colour menus to the Colors
@@ -119,38 +119,38 @@ namespace Smuggler_s_Run_Business
             UIMenu ColorChange = modMenuPool.AddSubMenu(ColorMenu, "Floor Decal Color");
             // Every colour list starts at position 0, not at the saved value, so opening the menu
             // shows 0 even when the ini holds another tint.
-            var FloorDecal = new UIMenuListItem("Color", list, 0);
-            ColorChange.AddItem(FloorDecal);
+            var FloorDecalList = new UIMenuListItem("Color", list, 0);
+            ColorChange.AddItem(FloorDecalList);
             var colFloorDecal = new UIMenuItem("Change Color");
             ColorChange.AddItem(colFloorDecal);
 
             UIMenu ColorChange2 = modMenuPool.AddSubMenu(ColorMenu, "Shell Color");
-            var ShellDecal = new UIMenuListItem("Color", list, 0);
-            ColorChange2.AddItem(ShellDecal);
+            var ShellList = new UIMenuListItem("Color", list, 0);
+            ColorChange2.AddItem(ShellList);
             var colShellTint = new UIMenuItem("Change Color");
             ColorChange2.AddItem(colShellTint);
 
             UIMenu ColorChange3 = modMenuPool.AddSubMenu(ColorMenu, "Bedroom Color");
-            var BedroomDecal = new UIMenuListItem("Color", list, 0);
-            ColorChange3.AddItem(BedroomDecal);
+            var BedroomList = new UIMenuListItem("Color", list, 0);
+            ColorChange3.AddItem(BedroomList);
             var colBedroomTint = new UIMenuItem("Change Color");
             ColorChange3.AddItem(colBedroomTint);
 
             UIMenu ColorChange4 = modMenuPool.AddSubMenu(ColorMenu, "Crane Color");
-            var CraneDecal = new UIMenuListItem("Color", list, 0);
-            ColorChange4.AddItem(CraneDecal);
+            var CraneList = new UIMenuListItem("Color", list, 0);
+            ColorChange4.AddItem(CraneList);
             var colCraneTint = new UIMenuItem("Change Color");
             ColorChange4.AddItem(colCraneTint);
 
             UIMenu ColorChange5 = modMenuPool.AddSubMenu(ColorMenu, "Workshop Color");
-            var WorkShopDecal = new UIMenuListItem("Color", list, 0);
-            ColorChange5.AddItem(WorkShopDecal);
+            var WorkShopList = new UIMenuListItem("Color", list, 0);
+            ColorChange5.AddItem(WorkShopList);
             var colWorkshopTint = new UIMenuItem("Change Color");
             ColorChange5.AddItem(colWorkshopTint);
 
             UIMenu ColorChange6 = modMenuPool.AddSubMenu(ColorMenu, "Light Tint Color");
-            var LightTintDecal = new UIMenuListItem("Color", list, 0);
-            ColorChange6.AddItem(LightTintDecal);
+            var LightTintList = new UIMenuListItem("Color", list, 0);
+            ColorChange6.AddItem(LightTintList);
             var colLightTintTint = new UIMenuItem("Change Color");
             ColorChange6.AddItem(colLightTintTint);
 
@@ -162,7 +162,7 @@ namespace Smuggler_s_Run_Business
                 {
                     // Only the "Change Color" entry applies a tint. Scrolling the list alone
                     // changes nothing until that entry is selected.
-                    HangarLightingTintPropsColor = LightTintDecal.Index;
+                    HangarLightingTintPropsColor = LightTintList.Index;
                     // The tint is applied by prop set name; the name must match the set that was
                     // enabled for the tint to show.
                     Function.Call(SetInteriorPropColor, interior, "set_lighting_tint_props", HangarLightingTintPropsColor);
@@ -178,7 +178,7 @@ namespace Smuggler_s_Run_Business
             {
                 if (item == colWorkshopTint)
                 {
-                    HangarWorkshopColor = WorkShopDecal.Index;
+                    HangarWorkshopColor = WorkShopList.Index;
                     Function.Call(SetInteriorPropColor, interior, "set_modarea", HangarWorkshopColor);
                     Function.Call(Hash.REFRESH_INTERIOR, interior);
                     Config.SetValue("Setup", "HangarWorkshopColor", HangarWorkshopColor);
@@ -190,7 +190,7 @@ namespace Smuggler_s_Run_Business
             {
                 if(item == colCraneTint)
                  {
-                    HangarCraneColor = CraneDecal.Index;
+                    HangarCraneColor = CraneList.Index;
                     Function.Call(SetInteriorPropColor, interior, "set_crane_tint", HangarCraneColor);
                     Function.Call(Hash.REFRESH_INTERIOR, interior);
                     Config.SetValue("Setup", "HangarCraneColor", HangarCraneColor);
@@ -202,7 +202,7 @@ namespace Smuggler_s_Run_Business
             {
                 if (item == colBedroomTint)
                  {
-                    HangarBedroomColor = BedroomDecal.Index;
+                    HangarBedroomColor = BedroomList.Index;
                     Function.Call(SetInteriorPropColor, interior, "set_bedroom_tint", HangarBedroomColor);
                     Function.Call(Hash.REFRESH_INTERIOR, interior);
                     Config.SetValue("Setup", "HangarBedroomColor", HangarBedroomColor);
@@ -217,7 +217,7 @@ namespace Smuggler_s_Run_Business
                     // The shell tint is also applied to whichever floor set is currently stored in
                     // HangarFloor, so a floor swap made later does not carry this tint until the
                     // shell colour is chosen again.
-                    HangarShellColor = ShellDecal.Index;
+                    HangarShellColor = ShellList.Index;
                     // HangarFloor holds the prop set name saved by the floor menu, for example
                     // "set_floor_2" after picking Floor B.
                     Function.Call(SetInteriorPropColor, interior, HangarFloor, HangarShellColor);
@@ -232,7 +232,7 @@ namespace Smuggler_s_Run_Business
              {
                  if (item == colFloorDecal)
                  {
-                     HangarFloorDecalColor = FloorDecal.Index;
+                     HangarFloorDecalColor = FloorDecalList.Index;
                      // The decal tint targets the currently stored decal set, so choosing a
                      // different decal afterwards needs the decal colour applied again.
                      Function.Call(SetInteriorPropColor, interior, HangarFloorDecal, HangarFloorDecalColor);
@@ -245,7 +245,7 @@ namespace Smuggler_s_Run_Business
 
         private void SetupCustomizations()
         {    
-            UIMenu lighting = modMenuPool.AddSubMenu(FloorMenu, "Hanger Lighting");     
+            UIMenu lighting = modMenuPool.AddSubMenu(DesignMenu, "Hanger Lighting");     
             var LightingA = new UIMenuItem("Lighting A");
             lighting.AddItem(LightingA);
             var LightingB = new UIMenuItem("Lighting B");
@@ -255,14 +255,14 @@ namespace Smuggler_s_Run_Business
             var LightingD = new UIMenuItem("Lighting D");
             lighting.AddItem(LightingD);
 
-            UIMenu floors = modMenuPool.AddSubMenu(FloorMenu, "Floor");
+            UIMenu floors = modMenuPool.AddSubMenu(DesignMenu, "Floor");
             var FloorA = new UIMenuItem("Floor A");
             floors.AddItem(FloorA);
             var FloorB = new UIMenuItem("Floor B");
             floors.AddItem(FloorB);
 
 
-            UIMenu floordecals = modMenuPool.AddSubMenu(FloorMenu, "Floor Decal");
+            UIMenu floordecals = modMenuPool.AddSubMenu(DesignMenu, "Floor Decal");
             var DecalA = new UIMenuItem("Decal A");        
             floordecals.AddItem(DecalA);
             var DecalB = new UIMenuItem("Decal B");
@@ -282,7 +282,7 @@ namespace Smuggler_s_Run_Business
             var DecalI = new UIMenuItem("Decal I");
             floordecals.AddItem(DecalI);
 
-            UIMenu office = modMenuPool.AddSubMenu(FloorMenu, "Office Style");
+            UIMenu office = modMenuPool.AddSubMenu(DesignMenu, "Office Style");
             var basicO = new UIMenuItem("Basic");
             office.AddItem(basicO);
             var TraditionalO = new UIMenuItem("Traditional");
@@ -290,7 +290,7 @@ namespace Smuggler_s_Run_Business
             var ModernO = new UIMenuItem("Modern");
             office.AddItem(ModernO);
 
-            UIMenu living = modMenuPool.AddSubMenu(FloorMenu, "Living Quarters Style");
+            UIMenu living = modMenuPool.AddSubMenu(DesignMenu, "Living Quarters Style");
             var basicL = new UIMenuItem("Clutter");
             living.AddItem(basicL);
             var TraditionalL = new UIMenuItem("Traditional");

@@ -83,7 +83,7 @@ namespace Smuggler_s_Run_Business
         /// </summary>
         private string path = "scripts//Smuggler's Run Business//Hanger//";
         private string path2 = "scripts//Smuggler's Run Business//Garage//";
-        public Blip Hanger1;
+        public Blip HangerBlip;
 
         /// <summary>
         /// Entry is the outside door and Exit is the spot inside the hangar; the player is moved
@@ -162,12 +162,12 @@ namespace Smuggler_s_Run_Business
             Interval = 1;
             LoadIniFile("scripts//Smuggler's Run Business//Main.ini"); 
             
-            Hanger1 = World.CreateBlip(Entry);
+            HangerBlip = World.CreateBlip(Entry);
             // Blip sprite 569 is used as given.
-            Hanger1.Sprite = (BlipSprite)569;
-            Hanger1.Color = BlipColor.Red;
-            Hanger1.Name = "Smuggler's Run Business";
-            Hanger1.IsShortRange = true;
+            HangerBlip.Sprite = (BlipSprite)569;
+            HangerBlip.Color = BlipColor.Red;
+            HangerBlip.Name = "Smuggler's Run Business";
+            HangerBlip.IsShortRange = true;
         }
 
         /// <summary>
@@ -589,10 +589,10 @@ namespace Smuggler_s_Run_Business
         /// </summary>
         private void SetupGarage()
         {
-            UIMenu Sm = modMenuPool.AddSubMenu(GarageMenu, "Large Slots"); 
+            UIMenu La = modMenuPool.AddSubMenu(GarageMenu, "Large Slots"); 
             
               var Slot1 = new UIMenuItem("Slot1");
-              Sm.AddItem(Slot1);
+              La.AddItem(Slot1);
 
             UIMenu Me = modMenuPool.AddSubMenu(GarageMenu, "Medium Slots");
             var Slot2 = new UIMenuItem("Slot2");
@@ -610,31 +610,31 @@ namespace Smuggler_s_Run_Business
             var Slot11 = new UIMenuItem("Slot11");
             Me.AddItem(Slot11);
 
-            UIMenu La = modMenuPool.AddSubMenu(GarageMenu, "Small Slots");
+            UIMenu Sm = modMenuPool.AddSubMenu(GarageMenu, "Small Slots");
             var Slot4 = new UIMenuItem("Slot4");
-            La.AddItem(Slot4);
+            Sm.AddItem(Slot4);
 
             var Slot5 = new UIMenuItem("Slot5");
-            La.AddItem(Slot5);
+            Sm.AddItem(Slot5);
 
             var Slot7 = new UIMenuItem("Slot7");
-            La.AddItem(Slot7);
+            Sm.AddItem(Slot7);
 
             var Slot8 = new UIMenuItem("Slot8");
-            La.AddItem(Slot8);
+            Sm.AddItem(Slot8);
 
             var Slot10 = new UIMenuItem("Slot10");
-            La.AddItem(Slot10);
+            Sm.AddItem(Slot10);
 
             var Slot12 = new UIMenuItem("Slot12");
-            La.AddItem(Slot12);
+            Sm.AddItem(Slot12);
 
 
 
 
             // Only these four display names fit the large bay. That includes VOLATOL, which clears
             // bays 2 and 3 in CreateCars.
-            Sm.OnItemSelect += (sender, item, index) =>
+            La.OnItemSelect += (sender, item, index) =>
             {
               
                    if (item == Slot1)
@@ -761,7 +761,7 @@ namespace Smuggler_s_Run_Business
             };
 
 
-            La.OnItemSelect += (sender, item, index) =>
+            Sm.OnItemSelect += (sender, item, index) =>
             {
 
 
@@ -897,11 +897,11 @@ namespace Smuggler_s_Run_Business
         /// On script shutdown, the blip and all spawned vehicles are removed so none stay in the
         /// world after a reload.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
-                if (Hanger1 != null) Hanger1.Remove();
+                if (HangerBlip != null) HangerBlip.Remove();
                 if (Vehicle1 != null)
                 {
                     Vehicle1.Delete();
